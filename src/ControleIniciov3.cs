@@ -1,0 +1,180 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement; //LoadScene
+
+public class ControleIniciov3 : MonoBehaviour {
+
+	private Gerenciador gerenciador;
+    public GameObject TelaErro;
+	public GameObject TelaCerto;
+	private GameObject tela;
+	public Score score;
+	
+	public int ciclo_atual;
+	
+	public int indice;
+	
+	public int item;
+	
+	public Text pontos;
+	
+	public Text descricao_alimento;
+	
+	public int contador_alimentos;
+	public Text numero_alimentos;
+	
+	public Text cron;
+	public Text alternativaA;
+	public Text alternativaB;
+	public Image imagem_alimento;
+	public string processamento;
+	public string[] resultado;
+
+	public string ciclo;
+	public string max_alim;
+	public string taxa_pop_pouca;
+	public string taxa_pop_media;
+	public string taxa_pop_alta;
+	public string max_cron;
+	public float timeLeft = 10f;
+	public Sprite sprite_alimento;
+	public GameObject alimento;
+	public string string_alimento;
+
+	// Use this for initialization
+	void Start () {
+
+		//Instancia os controladores
+		gerenciador = FindObjectOfType<Gerenciador>();
+		score = FindObjectOfType<Score>();
+
+        //Pega configurações do arquivo
+        ciclo = gerenciador.ciclo;
+        taxa_pop_pouca = gerenciador.taxa_in;
+        taxa_pop_media = gerenciador.taxa_pro;
+        taxa_pop_alta = gerenciador.taxa_ultra;
+        max_alim = gerenciador.max_alim;
+        max_cron = gerenciador.max_cron;
+        ciclo_atual = gerenciador.ciclo_atual;
+
+        //Pega o Score e mostra na tela
+        pontos.text = score.GetPonto().ToString();
+        Debug.Log("ControleInicio:O score vale: " + pontos.text);
+
+        //Pega o item atual
+        indice = gerenciador.GetIndexNumber();
+        Debug.Log("ControleInicio:Pegou o índice: " + indice.ToString());
+        
+        //Pega informação de total de itens na coleção
+        max_alim = gerenciador.max_alim;
+        Debug.Log("ControleInicio:Pegou o max_alim: " + max_alim);
+
+	        contador_alimentos = int.Parse(max_alim) - indice;
+	        numero_alimentos.text = contador_alimentos.ToString();
+        
+		//Para o jogo caso tenha chegado no limite do último ciclo configurado
+		if (indice >= int.Parse(max_alim))
+		{
+			SceneManager.LoadScene("menu");
+		}
+        
+        //Pega o item correspondente ao índice, o nome do item e o processamento associado            
+        processamento = gerenciador.GetProcessamento(gerenciador.GetItemNumberByIndex(indice));
+        item = gerenciador.GetItemNumberByIndex(indice);
+        Debug.Log("ControleInicio:Pegou o item: " + item.ToString());
+
+        //Mostra o nome do alimento na tela
+        descricao_alimento.text = gerenciador.GetNomeByItem(item);
+
+        //Mostra a imagem do alimento na tela
+        string_alimento = item.ToString();
+		sprite_alimento = Resources.Load<Sprite>(string_alimento);
+		alimento.AddComponent<SpriteRenderer>();
+        alimento.GetComponent<SpriteRenderer>().sprite = sprite_alimento;
+	        
+        //Carrega texto aleatório de processamento a partir do item
+		resultado = gerenciador.GeraTextos(item);
+		if (resultado[0]=="A")
+		{
+			alternativaA.text = resultado[1];
+			alternativaB.text = resultado[2];
+		}
+		else
+		{
+			alternativaB.text = resultado[1];
+			alternativaA.text = resultado[2];
+		}
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+	   timeLeft -= Time.deltaTime;
+	
+	   //Conta 10 segundos para cada alimento antes de pegar uma opção errada
+       if (Mathf.Round(timeLeft) >= 10f)
+        {
+            cron.text = string.Empty + Mathf.Round(timeLeft);
+        }
+        if (Mathf.Round(timeLeft) < 10f)
+        {
+            cron.text = "0" + Mathf.Round(timeLeft);
+        }
+        if (Mathf.Round(timeLeft) < 1f)
+        {
+            Debug.Log("ControleInicio: Acabou o tempo!");
+            tela = TelaErro;
+            CriaTela(tela);
+            Destroy(this.gameObject);
+        }
+    }
+	
+	public GameObject CriaTela(GameObject nome)
+    {
+        tela = Instantiate(nome) as GameObject;
+        return tela;
+    }
+
+    public bool DestroiTela(GameObject nome)
+    {
+        Destroy(nome);
+        return true;
+    }
+
+	public void BotaoA(){
+		Debug.Log("ControleInicio.BotaoA: Botão escolhido foi A");
+		if (resultado[0]=="A")
+		{
+			Debug.Log("ControleInicio.BotaoA: Botão escolhido foi A e botão correto é A");
+			tela = TelaCerto;
+			CriaTela(tela);
+			Destroy(this.gameObject);
+		}
+		else
+		{
+			Debug.Log("ControleInicio.BotaoA: Botão escolhido foi A e botão correto é B");
+			tela = TelaErro;
+			CriaTela(tela);
+			Destroy(this.gameObject);
+		}
+	}
+
+	public void BotaoB(){
+		Debug.Log("ControleInicio.BotaoB: Botão escolhido foi B");
+		if (resultado[0]=="B")
+		{
+			Debug.Log("ControleInicio.BotaoB: Botão escolhido foi B e botão correto é B");
+			tela = TelaCerto;
+			CriaTela(tela);
+			Destroy(this.gameObject);
+		}
+		else
+		{
+			Debug.Log("ControleInicio.BotaoB: Botão escolhido foi B e botão correto é A");
+			tela = TelaErro;
+			CriaTela(tela);
+			Destroy(this.gameObject);
+		}
+	}
+}
