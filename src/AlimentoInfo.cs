@@ -31,7 +31,7 @@ public static class AlimentoInfo
 	{
 		rowList.Clear();
 
-		string caminho = Application.dataPath + "\\Recursos\\alimentos2.csv";
+		string caminho = Application.dataPath + "/Recursos/alimentos2.csv";
 		
 		StreamReader leitura = new StreamReader (caminho);
 		string[][] grid = CsvParser2.Parse (leitura.ReadToEnd());
