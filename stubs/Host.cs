@@ -1,8 +1,8 @@
 /*
  * Stand-in for the Unity engine (not Unity itself): the host's face, which the example and the
  * tests drive, and the player loop behind the scripts. A frame is 0.1 s: Start for components
- * awake before the frame, Update, due InvokeRepeating calls, OnGUI, then the frame's Destroy calls
- * and scene load. Awake runs when a component's object is first active, OnEnable on each
+ * awake before the frame, the input the host hands in, Update, due InvokeRepeating calls, OnGUI,
+ * then the frame's Destroy calls and scene load. Awake runs when a component's object is first active, OnEnable on each
  * activation; while SceneManager.sceneLoaded builds a scene, both wait until the scene is built.
  * There is no renderer and no physics engine: contacts are delivered by Collide.
  */
@@ -89,7 +89,8 @@ namespace UnityEngine
 			Time.time = 0;
 		}
 
-		public static void Frame()
+		/// <summary>One frame; input the host receives in it (a click, a contact) is handled after Start, before Update.</summary>
+		public static void Frame(Action input = null)
 		{
 			Time.deltaTime = frameTime;
 			Time.time += frameTime;
@@ -100,6 +101,8 @@ namespace UnityEngine
 					mb.iniciado = true;
 					Envia(mb, "Start");
 				}
+			try { input?.Invoke(); }
+			catch (Exception e) { Registra(e is TargetInvocationException ? e.InnerException : e); }
 			foreach (MonoBehaviour mb in vivos)
 				if (mb.iniciado && Rodando(mb)) Envia(mb, "Update");
 			foreach (Agendado a in agendados.ToList())

@@ -5,6 +5,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -126,6 +127,8 @@ namespace UnityEngine
 		{
 			return componentes.Find(c => c.GetType().Name == type);
 		}
+
+		public T[] GetComponents<T>() { return componentes.OfType<T>().ToArray(); }
 
 		public T GetComponentInChildren<T>()
 		{

@@ -2,9 +2,6 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// The tests share the engine stand-in's one host, so they run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 // The readers on the shipped tables, Recursos/ and Resources/ beside the build's output.
 public class DadosTests
 {
