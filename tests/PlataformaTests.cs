@@ -61,6 +61,7 @@ public class PlataformaTests
 		Jogar.ChegaNaPlataforma();
 		ListasAlimentos listas = gameData.instance.alimentos;
 		GameObject bom = Jogar.Objeto("CaminhaoBom"), ruim = Jogar.Objeto("CaminhaoRuim");
+		ruim.SetActive(false);
 		Jogar.Faz("wait 2");
 		Assert.Equal(-10f + 5 * 2.1f, bom.transform.position.x, 0.01f);
 		Jogar.Faz("wait 2.5");
