@@ -247,7 +247,7 @@ public class GerenciadorMG2 : MonoBehaviour
 
 		qtd_minimo_perguntas [0] = (int)Mathf.Round(taxa_in * max_alim);
 		qtd_minimo_perguntas [1] = (int)Mathf.Round(taxa_pro * max_alim);
-		qtd_minimo_perguntas [2] = max_alim - qtd_minimo_perguntas [0] + qtd_minimo_perguntas [1];
+		qtd_minimo_perguntas [2] = max_alim - (qtd_minimo_perguntas [0] + qtd_minimo_perguntas [1]);
 
 		// enquanto não lotar a quantidade de alimentos
 		for (int i = 0; i < max_alim; i++) {
