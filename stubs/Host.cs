@@ -294,7 +294,7 @@ namespace UnityEngine
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
 				{
 					bool doMotor = t.Assembly == typeof(Host).Assembly;
-					if ((f.Attributes & FieldAttributes.NotSerialized) != 0 || f.IsInitOnly || (!doMotor && !f.IsPublic)) continue;
+					if (f.IsDefined(typeof(NonSerializedAttribute), false) || f.IsInitOnly || (!doMotor && !f.IsPublic)) continue;
 					f.SetValue(para, Mapeia(f.GetValue(de), mapa));
 				}
 		}

@@ -53,6 +53,8 @@ public class DadosTests
 			porNp[info.np]++;
 		}
 		Assert.All(porNp, n => Assert.True(n >= 12));
+		Assert.Equal(porNp[2], alimentos.FindAll_np("2").Count);
+		Assert.Equal("3", alimentos.Find_popular("Macaxeira").item);
 		Assert.Null(alimentos.Find_item((AlimentoInfo.totalAlimentos + 1).ToString()));
 		Assert.Null(alimentos2.Find_item("0"));
 		Assert.Null(AlimentoInfo.valueOf(AlimentoInfo.totalAlimentos + 1));
