@@ -73,7 +73,7 @@ public class PlataformaTests
 		{
 			(caminhao == bom ? ruim : bom).SetActive(false);
 			caminhao.SetActive(true);
-			for (int i = 0; i < 60 && Jogar.Objeto("Agua") == null; i++) Jogar.Faz("wait 1");
+			for (int i = 0; i < 60 && (Jogar.Objeto("Agua") == null || Jogar.Objeto("Alimento") == null); i++) Jogar.Faz("wait 1");
 			Assert.NotNull(Jogar.Objeto("Agua"));
 			Alimento[] alimentos = Host.NaCena().SelectMany(go => go.GetComponents<Alimento>()).ToArray();
 			Assert.NotEmpty(alimentos);
