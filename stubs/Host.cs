@@ -2,9 +2,10 @@
  * Stand-in for the Unity engine (not Unity itself): the host's face, which the example and the
  * tests drive, and the player loop behind the scripts. A frame is 0.1 s: Start for components
  * awake before the frame, the input the host hands in, Update, due InvokeRepeating calls, OnGUI,
- * then the frame's Destroy calls and scene load. Awake runs when a component's object is first active, OnEnable on each
- * activation; while SceneManager.sceneLoaded builds a scene, both wait until the scene is built.
- * There is no renderer and no physics engine: contacts are delivered by Collide.
+ * then the frame's Destroy calls and scene load. Awake runs when a component's object is first
+ * active, OnEnable on each activation; while SceneManager.sceneLoaded builds a scene, both wait
+ * until the scene is built. There is no renderer and no physics engine: contacts are delivered by
+ * Collide.
  */
 using System;
 using System.Collections;
@@ -260,7 +261,7 @@ namespace UnityEngine
 		internal static Object Instancia(Object original)
 		{
 			GameObject go = original as GameObject ?? (original as Component)?.gameObject;
-			if (go is null) return (Object)Activator.CreateInstance(original.GetType());
+			if (go is null) return (Object)Activator.CreateInstance(original.GetType(), true);
 			var mapa = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
 			GameObject copia = Copia(go, mapa);
 			foreach (KeyValuePair<object, object> par in mapa.ToList())

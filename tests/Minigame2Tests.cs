@@ -24,6 +24,17 @@ public class Minigame2Tests
 		Jogar.Faz("key " + (esquerda == certo ? "LeftArrow" : "RightArrow"), "wait", "wait");
 	}
 
+	// Ten answers, hits first, each answer screen left with Space, until the inventory shows.
+	static void JogaRodada(int acertos)
+	{
+		for (int i = 0; i < 10; i++)
+		{
+			Responde(i < acertos);
+			Jogar.Faz("key Space", "wait", "wait");
+		}
+		Jogar.Faz("wait");
+	}
+
 	[Fact]
 	public void QuestionsPairDistinctFoodsOfDifferentLevelsInTheCycleShares()
 	{
@@ -121,12 +132,7 @@ public class Minigame2Tests
 	public void EndShowsTheItemThenTheTotalsWritesTheLogAndRestarts()
 	{
 		Entra();
-		for (int i = 0; i < 10; i++)
-		{
-			Responde(i < 7);
-			Jogar.Faz("key Space", "wait", "wait");
-		}
-		Jogar.Faz("wait");
+		JogaRodada(7);
 		Assert.Equal("Parabéns você conquistou o item chave", Texto("Info").text);
 		int linhas = Jogar.Linhas("mg2.csv");
 		Jogar.Faz("key Space", "wait", "wait", "wait");
@@ -145,12 +151,7 @@ public class Minigame2Tests
 		Assert.Empty(Jogar.Acha<Log>().logRespostas);
 
 		Entra();
-		for (int i = 0; i < 10; i++)
-		{
-			Responde(i < 6);
-			Jogar.Faz("key Space", "wait", "wait");
-		}
-		Jogar.Faz("wait");
+		JogaRodada(6);
 		Assert.Equal("Ops, você não conquistou o item chave", Texto("Info").text);
 		Jogar.SemErros();
 	}
