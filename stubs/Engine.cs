@@ -28,7 +28,6 @@ namespace UnityEngine
 		// GetKey while held, GetKeyDown on the first frame only.
 		public static bool GetKey(KeyCode key) { return Host.apertadas.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return Host.descidas.Contains(key); }
-		public static bool GetKey(string name) { return GetKey(Tecla(name)); }
 		public static bool GetKeyDown(string name) { return GetKeyDown(Tecla(name)); }
 
 		// "Horizontal" comes from the arrows.
@@ -46,8 +45,6 @@ namespace UnityEngine
 			{
 				case "left": return KeyCode.LeftArrow;
 				case "right": return KeyCode.RightArrow;
-				case "up": return KeyCode.UpArrow;
-				case "down": return KeyCode.DownArrow;
 				default: return (KeyCode)Enum.Parse(typeof(KeyCode), nome, true);
 			}
 		}

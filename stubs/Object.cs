@@ -33,11 +33,7 @@ namespace UnityEngine
 
 		public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
 
-		public override string ToString() { return name; }
-
 		public static T Instantiate<T>(T original) where T : Object { return (T)Host.Instancia(original); }
-
-		public static Object Instantiate(Object original) { return Host.Instancia(original); }
 
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
@@ -46,11 +42,6 @@ namespace UnityEngine
 			t.position = position;
 			t.rotation = rotation;
 			return copia;
-		}
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			return Instantiate<Object>(original, position, rotation);
 		}
 
 		public static void Destroy(Object obj) { Host.Destroi(obj); }
@@ -82,8 +73,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -92,7 +81,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get { return (Transform)componentes[0]; } }
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return ativo; } }
 
 		public bool activeInHierarchy
@@ -181,7 +169,6 @@ namespace UnityEngine
 		public override string name { get { return dono.name; } set { dono.name = value; } }
 
 		public T GetComponent<T>() { return dono.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return dono.GetComponent(type); }
 		public Component GetComponent(string type) { return dono.GetComponent(type); }
 		public T GetComponentInChildren<T>() { return dono.GetComponentInChildren<T>(); }
 		public T GetComponentInParent<T>() { return dono.GetComponentInParent<T>(); }
