@@ -13,7 +13,7 @@ public static class Cenas
 {
 	public static void Monta(string cena)
 	{
-		switch (cena)
+		switch (cena.ToLowerInvariant())
 		{
 			case "menu": Menu(); break;
 			case "dropdown_alimentos": Alimentos(); break;
@@ -22,7 +22,7 @@ public static class Cenas
 			case "avancado": Minigame1(3); break;
 			case "plat1": Plataforma(); break;
 			case "minigame2": Minigame2(); break;
-			case "GameOver": Objeto("GameOver").AddComponent<GameOver>().level1_gameover = new Texture2D(1, 1); break;
+			case "gameover": Objeto("GameOver").AddComponent<GameOver>().level1_gameover = new Texture2D(1, 1); break;
 		}
 	}
 
@@ -127,8 +127,12 @@ public static class Cenas
 			bloqueado.enabled = false;
 			tela.imgBloqueado.Add(bloqueado);
 		}
-		tela.personagem.Add(Com<SpriteRenderer>("PersonagemFeliz", tela));
-		tela.personagem.Add(Com<SpriteRenderer>("PersonagemTriste", tela));
+		foreach (string figura in new[] { "PersonagemFeliz", "PersonagemTriste" })
+		{
+			SpriteRenderer personagem = Com<SpriteRenderer>(figura, tela);
+			personagem.sprite = Imagem(figura);
+			tela.personagem.Add(personagem);
+		}
 		tela.txtInfo = Texto("Info", tela);
 		tela.txtBotao = Texto("TextoBotao", tela);
 		tela.botaoSair = Com<Button>("Prosseguir", tela);
@@ -140,7 +144,7 @@ public static class Cenas
 	{
 		LogPlat1 log = Com<LogPlat1>("LogPlat1");
 		GameObject objetos = Objeto("ObjetosPlataforma");
-		GameObject chao = Objeto("Chao");
+		GameObject chao = Objeto("Chao", objetos);
 		chao.layer = 8;
 		chao.transform.position = new Vector3(0, -1, 0);
 		chao.AddComponent<BoxCollider2D>().size = new Vector2(200, 1);
@@ -159,7 +163,7 @@ public static class Cenas
 			fundo.AddComponent<AlertaVu>();
 		}
 
-		GameObject p = Objeto("Player");
+		GameObject p = Objeto("Player", objetos);
 		p.tag = "Player";
 		p.AddComponent<Animator>();
 		p.AddComponent<Rigidbody2D>();
@@ -194,16 +198,19 @@ public static class Cenas
 		alimento.descricao = Texto("Descricao", alimento);
 		alimento.alimento = Com<SpriteRenderer>("Figura", alimento).gameObject;
 		alimento.moldura = Com<SpriteRenderer>("Moldura", alimento);
+		alimento.moldura.sprite = Imagem("Moldura");
 		Agua agua = Com<Agua>("Agua");
 		agua.tag = "Agua";
 		agua.gameObject.AddComponent<BoxCollider2D>();
 		agua.agua = agua.gameObject;
+		agua.gameObject.AddComponent<SpriteRenderer>().sprite = Imagem("Agua");
 		Host.Prefab(alimento.gameObject);
 		Host.Prefab(agua.gameObject);
 		foreach (bool bom in new[] { true, false })
 		{
-			Instanciador caminhao = Com<Instanciador>(bom ? "CaminhaoBom" : "CaminhaoRuim");
-			caminhao.transform.position = new Vector3(bom ? -10 : 10, 5, 0);
+			Instanciador caminhao = Com<Instanciador>(bom ? "CaminhaoBom" : "CaminhaoRuim", objetos);
+			// Nothing falls in the host: at y 1 a dropped food lies within Alimento's reach (2) of a player under it.
+			caminhao.transform.position = new Vector3(bom ? -10 : 10, 1, 0);
 			caminhao.isCaminhaoBom = bom;
 			caminhao.isEsquerda = bom;
 			caminhao.mxDelay = 4;
@@ -211,14 +218,15 @@ public static class Cenas
 			caminhao.alimento = alimento;
 			caminhao.refAgua = agua;
 			caminhao.textoCaminhao = Com<SpriteRenderer>("Texto", caminhao);
+			caminhao.textoCaminhao.sprite = Imagem(caminhao.name);
 		}
 
 		InstanciadorDiabetes instanciador = Com<InstanciadorDiabetes>("InstanciadorDiabetes");
 		for (int i = 1; i <= 3; i++)
 		{
-			diabete monstro = Com<diabete>("Diabete" + i);
+			diabete monstro = Com<diabete>("Diabete" + i, objetos);
 			monstro.tag = "Diabete";
-			monstro.gameObject.AddComponent<SpriteRenderer>();
+			monstro.gameObject.AddComponent<SpriteRenderer>().sprite = Imagem("Diabete");
 			monstro.gameObject.AddComponent<BoxCollider2D>();
 			monstro.transform.position = new Vector3(6 * i, 0, 0);
 			monstro.p1 = player;
@@ -227,12 +235,14 @@ public static class Cenas
 		}
 		player.instanciadorDiabete = instanciador;
 
-		porta portaDaFase = Com<porta>("Porta");
+		porta portaDaFase = Com<porta>("Porta", objetos);
 		portaDaFase.tag = "Porta";
 		portaDaFase.transform.position = new Vector3(40, 0, 0);
 		portaDaFase.gameObject.AddComponent<BoxCollider2D>();
 		portaDaFase.p1 = player;
-		portaDaFase.GOChave = Com<SpriteRenderer>("Chave", portaDaFase).gameObject;
+		SpriteRenderer chave = Com<SpriteRenderer>("Chave", portaDaFase);
+		chave.sprite = Imagem("Chave");
+		portaDaFase.GOChave = chave.gameObject;
 		portaDaFase.GOChave.SetActive(false);
 		player.porta = portaDaFase.gameObject;
 
@@ -251,7 +261,7 @@ public static class Cenas
 		fim.miniGame = 1;
 		fim.GOInventario = Objeto("PainelInventario", fim.gameObject);
 		fim.txtTitulo = Texto("Titulo", fim.GOInventario);
-		fim.personagen = new[] { Com<Image>("PersonagemFeliz", fim.GOInventario), Com<Image>("PersonagemTriste", fim.GOInventario) };
+		fim.personagen = new[] { Figura("PersonagemFeliz", fim.GOInventario), Figura("PersonagemTriste", fim.GOInventario) };
 		fim.botaoSairInv = Com<Button>("BotaoInventario", fim.GOInventario);
 		fim.GODesempenho = Objeto("PainelDesempenho", fim.gameObject);
 		fim.infotxt = Texto("Desempenho", fim.GODesempenho);
@@ -266,11 +276,11 @@ public static class Cenas
 		Vidas vidas = Com<Vidas>("Vidas");
 		vidas.tag = "Vidas";
 		vidas.gameObject.AddComponent<GUITexture>();
-		vidas.vidaAtual = new[] { new Texture2D(1, 1), new Texture2D(1, 1), new Texture2D(1, 1) };
+		vidas.vidaAtual = new[] { new Texture2D(1, 1) { name = "Vidas3" }, new Texture2D(1, 1) { name = "Vidas2" }, new Texture2D(1, 1) { name = "Vidas1" } };
 		Com<GerenciadorPlat1>("GerenciadorPlat1");
 		foreach (string coisa in new[] { "Sal", "Acucar", "Sedentario", "Sono" })
 		{
-			GameObject go = Objeto(coisa);
+			GameObject go = Objeto(coisa, objetos);
 			go.tag = coisa;
 			go.AddComponent<BoxCollider2D>();
 		}
@@ -310,13 +320,13 @@ public static class Cenas
 		resposta.txtTitulo.gameObject.AddComponent<Outline>();
 		resposta.txtPontos = Texto("Pontos", resposta);
 		resposta.txtPontuacao = Texto("Pontuacao", resposta);
-		resposta.imgCarinhas = new[] { Com<Image>("CarinhaFeliz", resposta), Com<Image>("CarinhaTriste", resposta) };
-		resposta.imgPersonagens = new[] { Com<Image>("PersonagemFeliz", resposta), Com<Image>("PersonagemTriste", resposta) };
+		resposta.imgCarinhas = new[] { Figura("CarinhaFeliz", resposta.gameObject), Figura("CarinhaTriste", resposta.gameObject) };
+		resposta.imgPersonagens = new[] { Figura("PersonagemFeliz", resposta.gameObject), Figura("PersonagemTriste", resposta.gameObject) };
 		resposta.txtAlimento1 = Texto("Alimento1", resposta);
 		resposta.txtAlimento2 = Texto("Alimento2", resposta);
 		resposta.imgAlimento1 = Com<Image>("Imagem1", resposta);
 		resposta.imgAlimento2 = Com<Image>("Imagem2", resposta);
-		resposta.imgPergaminho = Com<Image>("Pergaminho", resposta);
+		resposta.imgPergaminho = Figura("Pergaminho", resposta.gameObject);
 
 		ControleSlider progresso = Com<ControleSlider>("Progresso");
 		progresso.mySlider = progresso.gameObject.AddComponent<Slider>();
@@ -356,6 +366,14 @@ public static class Cenas
 	static Text Texto(string nome, GameObject pai) { return Com<Text>(nome, pai); }
 
 	static Text Texto(string nome, Component pai) { return Com<Text>(nome, pai.gameObject); }
+
+	// An Image drawn with a blank placeholder sprite named after it.
+	static Image Figura(string nome, GameObject pai)
+	{
+		Image imagem = Com<Image>(nome, pai);
+		imagem.sprite = Imagem(nome);
+		return imagem;
+	}
 
 	static TextAsset Tabela(string arquivo)
 	{

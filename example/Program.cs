@@ -120,13 +120,24 @@ public static class Jogo
 				string s = null;
 				if (c is Text t && t.enabled && t.text.Length > 0) s = "\"" + t.text.Replace("\n", "\\n") + "\"";
 				else if (c is Slider sl) s = "slider " + sl.value.ToString("0.##", CultureInfo.InvariantCulture);
-				else if (c is Image im && im.enabled && (im.overrideSprite ?? im.sprite) != null) s = "sprite " + (im.overrideSprite ?? im.sprite).name;
-				else if (c is SpriteRenderer sr && sr.enabled && sr.sprite != null) s = "sprite " + sr.sprite.name;
+				else if (c is Image im && im.enabled && (im.overrideSprite ?? im.sprite) != null) s = "sprite " + (im.overrideSprite ?? im.sprite).name + Cor(im.color, ", ");
+				else if (c is SpriteRenderer sr && sr.enabled && sr.sprite != null) s = "sprite " + sr.sprite.name + Cor(sr.color, ", ") + (sr.flipX ? ", flipped" : string.Empty);
+				else if (c is Outline o) s = "outline" + Cor(o.effectColor, " ");
+				else if (c is GUITexture g && g.texture != null) s = "texture " + g.texture.name;
 				else if (c is AudioSource a) s = "sound " + (a.mute ? "muted" : "on") + (a.isPlaying ? ", playing" : string.Empty);
 				if (s != null) saida.WriteLine(go.name + ": " + s);
 			}
-			if (go.tag == "Player") saida.WriteLine(go.name + ": position " + (Vector2)go.transform.position);
+			if (new[] { "Player", "MainCamera", "Alimento", "Agua", "Diabete" }.Contains(go.tag) || go.GetComponent<Instanciador>() != null)
+				saida.WriteLine(go.name + ": position " + (Vector2)go.transform.position);
 		}
 		foreach (string g in Host.gui) saida.WriteLine("gui: " + g);
+	}
+
+	// The colour's name, or its red, green and blue, after antes; nothing for white.
+	static string Cor(Color cor, string antes)
+	{
+		if (cor.Equals(Color.white)) return string.Empty;
+		int i = Array.IndexOf(new[] { Color.green, Color.yellow, Color.red }, cor);
+		return antes + (i >= 0 ? new[] { "green", "yellow", "red" }[i] : string.Format(CultureInfo.InvariantCulture, "colour {0:0.##} {1:0.##} {2:0.##}", cor.r, cor.g, cor.b));
 	}
 }

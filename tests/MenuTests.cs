@@ -27,6 +27,7 @@ public class MenuTests
 		{
 			Jogar.Faz("scene menu", "send Menu LoadScene " + chave);
 			Assert.Equal(cena, Jogar.Cena());
+			Assert.Equal(cena.ToLower() == "gameover", Jogar.Acha<GameOver>() != null);
 		}
 		Jogar.Faz("scene menu", "send Menu LoadScene nada");
 		Assert.Equal("menu", Jogar.Cena());

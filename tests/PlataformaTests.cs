@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -91,18 +92,22 @@ public class PlataformaTests
 	public void FoodShowsItsNameNearThePlayerWhileCtrlIsHeldAndItsColour()
 	{
 		Jogar.ChegaNaPlataforma();
+		Jogar.Faz("wait 6");
+		Alimento caido = Jogar.Objeto("Alimento").GetComponent<Alimento>();
+		float x = caido.transform.position.x;
+		Jogar.Faz((x > 0 ? "key RightArrow " : "key LeftArrow ") + (Mathf.Abs(x) / 2.7f).ToString(CultureInfo.InvariantCulture));
+		Assert.Equal(string.Empty, caido.descricao.text);
+		Jogar.Faz("key LeftControl");
+		Assert.Equal(AlimentoInfo.valueOf(caido.GetItem()).nome, caido.descricao.text);
+		Jogar.Faz("key RightArrow 1", "key RightControl");
+		Assert.Equal(string.Empty, caido.descricao.text);
+
 		Color[] cores = { Color.green, Color.yellow, Color.red };
 		foreach (int item in new[] { 1, 13, 25 })
 		{
 			Alimento alimento = Solta(item);
 			Assert.Equal(cores[AlimentoInfo.valueOf(item).np], alimento.moldura.color);
 			Assert.Equal(item.ToString(), alimento.alimento.GetComponent<SpriteRenderer>().sprite.name);
-			Assert.Equal(string.Empty, alimento.descricao.text);
-			Jogar.Faz("key LeftControl");
-			Assert.Equal(AlimentoInfo.valueOf(item).nome, alimento.descricao.text);
-			alimento.transform.position = new Vector3(3, 0, 0);
-			Jogar.Faz("key RightControl");
-			Assert.Equal(string.Empty, alimento.descricao.text);
 		}
 		Jogar.SemErros();
 	}
@@ -278,7 +283,12 @@ public class PlataformaTests
 		Assert.Equal(180, gameData.instance.geral.pontuacao);
 
 		Jogar.ChegaNaPlataforma();
+		player = Jogar.Acha<Player1>();
 		Jogar.Faz("wait 200.1");
+		Vector3 onde = player.transform.position;
+		string tempo = Jogar.Objeto("Tempo").GetComponent<Text>().text;
+		Jogar.Faz("key RightArrow 1");
+		Assert.Equal((onde, tempo), (player.transform.position, Jogar.Objeto("Tempo").GetComponent<Text>().text));
 		Assert.Equal("Ops!\nVocê não conseguiu passar para próxima fase", Jogar.Objeto("Titulo").GetComponent<Text>().text);
 		Assert.True(Jogar.Objeto("PersonagemTriste").GetComponent<Image>().enabled);
 		Jogar.Faz("click BotaoInventario", "wait", "click BotaoDesempenho");
