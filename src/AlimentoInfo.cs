@@ -35,6 +35,7 @@ public static class AlimentoInfo
 		
 		StreamReader leitura = new StreamReader (caminho);
 		string[][] grid = CsvParser2.Parse (leitura.ReadToEnd());
+		leitura.Close ();
 
 		//percorre cada linha do arquivo
 		for (int i = 1; i < grid.Length; i++) {

@@ -1,6 +1,6 @@
 /*
  * Instantiates the start screen on Start, then counts timeLeft down each frame. Once the time
- * rounds below 1, it destroys the current screen and instantiates TelaErro in its place.
+ * rounds below 1, it destroys the current screen, instantiates TelaErro in its place and stops.
  */
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -44,6 +44,8 @@ public class Controle : MonoBehaviour {
 			tela = TelaErro;
 
 			CriaTela (tela);
+
+			enabled = false;
 		}
 	}
 

@@ -254,13 +254,13 @@ public class ControleAcerto : MonoBehaviour
     public void Continua()
     {
 
-        // Uses the indice last read in Update. On the last food it loads the "menu" scene instead
-        // of the inventory screen.
+        // Uses the indice last read in Update. On the last food it ends the countdown, so the next
+        // Update saves the data and shows the inventory screen, as the timer does.
         if (indice >= int.Parse(max_alim) - 1)
 
         {
 
-            SceneManager.LoadScene("menu");
+            timeLeft = 0f;
 
         }
         else

@@ -216,7 +216,8 @@ public class ControleErro : MonoBehaviour {
 	//utilizado quando o jogador erra a resposta e ganha uma penalidade na pontuação.	
 	public void Continua(){
 		if(indice >= int.Parse (max_alim) - 1){
-			SceneManager.LoadScene ("menu");
+			//encerra o tempo: no próximo quadro o Update salva os dados e mostra o inventário
+			timeLeft = 0f;
 		}else{
 			indice = gerenciador.GetIndexNumber();
 			Debug.Log ("ControleErro.Continua:O valor do indice antes do incremento é:" + indice.ToString ());

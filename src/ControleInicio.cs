@@ -134,6 +134,8 @@ public class ControleInicio : MonoBehaviour {
         {
             Debug.Log("ControleInicio: Acabou o tempo!");
             score.isOmissao = true;
+            score.matriz_tempo_utilizado.SetValue(int.Parse(max_cron) - timeLeft, indice);
+            score.matriz_respostas.SetValue(false, indice);
             //Chama o método de gravar o CSV
             GravaEscolha();
             CarregaTela(TelaErro);
@@ -164,6 +166,9 @@ public class ControleInicio : MonoBehaviour {
     public void BotaoA()
     {
         Debug.Log("ControleInicio.BotaoA: Botão escolhido foi A");
+        score.matriz_tempo_utilizado.SetValue(int.Parse(max_cron) - timeLeft, indice);
+        score.matriz_respostas.SetValue(resultado[0] == "A", indice);
+        GravaEscolha();
         if (resultado[0] == "A")
         {
             Debug.Log("ControleInicio.BotaoA: Botão escolhido foi A e botão correto é A");
@@ -179,6 +184,9 @@ public class ControleInicio : MonoBehaviour {
     public void BotaoB()
     {
         Debug.Log("ControleInicio.BotaoB: Botão escolhido foi B");
+        score.matriz_tempo_utilizado.SetValue(int.Parse(max_cron) - timeLeft, indice);
+        score.matriz_respostas.SetValue(resultado[0] == "B", indice);
+        GravaEscolha();
         if (resultado[0] == "B")
         {
             Debug.Log("ControleInicio.BotaoB: Botão escolhido foi B e botão correto é B");

@@ -71,7 +71,9 @@ public class ControleInicio_25_03_2017 : MonoBehaviour {
 		}
 
 		//Carrega texto aleatório de processamento a partir do item
-		gerenciador.GeraTextos(item);
+		string[] resultado = gerenciador.GeraTextos(item);
+		alternativaA.text = (resultado[0] == "A") ? resultado[1] : resultado[2];
+		alternativaB.text = (resultado[0] == "A") ? resultado[2] : resultado[1];
 	}
 	
 	// Update is called once per frame

@@ -102,6 +102,7 @@ public class Gerenciador : MonoBehaviour
         {
             Debug.Log("Gerenciador: Atingiu o max_alim!!! GameOver");
             SceneManager.LoadScene("menu");
+            return;
         }
 
         item = GetItemNumberByIndex(indice_do_item);

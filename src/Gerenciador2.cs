@@ -35,6 +35,7 @@ public class Gerenciador2 : MonoBehaviour
 	private int[] matriz_itens_escolhidos = new int[100]; //Matriz que guarda os itens que aparecerão no jogo baseado no nivel
 	private string[] matriz_processamento = new string[]{"minimamente ou não processado", "processado", "ultra processado"};
 	private int[] matriz_erradas = new int[2];
+	private GameObject inicio, certo, errado; //telas instanciadas
 
 	void Start() //Ao inicializar, deverá sortear os alimentos na matriz matriz_itens_escolhidos com base no ciclo definido anteriormente
 	{
@@ -71,7 +72,7 @@ public class Gerenciador2 : MonoBehaviour
 		}
 
 		Instancia ("inicio");
-		GeraTextos (alim_atual);
+		GeraTextos (matriz_itens_escolhidos [1]);
 
 
 	}
@@ -235,17 +236,17 @@ public class Gerenciador2 : MonoBehaviour
 	{
 		if (tela == "inicio") 
 		{
-			Instantiate (TelaInicio);
+			inicio = Instantiate (TelaInicio);
 		}
 
 		if (tela == "certo") 
 		{
-			Instantiate (TelaCerto);
+			certo = Instantiate (TelaCerto);
 		}
 
 		if (tela == "errado") 
 		{
-			Instantiate (TelaErrado);
+			errado = Instantiate (TelaErrado);
 		}
 	}
 
@@ -253,17 +254,17 @@ public class Gerenciador2 : MonoBehaviour
 	{
 		if (tela == "inicio") 
 		{
-			Destroy (TelaInicio);
+			Destroy (inicio);
 		}
 
 		if (tela == "certo") 
 		{
-			Destroy (TelaCerto);
+			Destroy (certo);
 		}
 
 		if (tela == "errado") 
 		{
-			Destroy (TelaErrado);
+			Destroy (errado);
 		}
 	}
 

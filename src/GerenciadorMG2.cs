@@ -158,7 +158,7 @@ public class GerenciadorMG2 : MonoBehaviour
 						    
 						   Debug.Log("Tempo esgotado!");
 						   estadoAtual = "tempoEsgotou";
-						   log.addLog(new LogRow(false, 30f, -5, System.DateTime.Now.ToString("dd-MM-yyyy HH:mm:ss"), infoAtual, nivel));
+						   log.addLog(new LogRow(false, max_cron, -5, System.DateTime.Now.ToString("dd-MM-yyyy HH:mm:ss"), infoAtual, nivel));
 
                         }
                         else

@@ -82,6 +82,7 @@ public class Instanciador : MonoBehaviour {
                 Agua novaAgua = Instantiate(refAgua, new Vector3(this.gameObject.transform.position.x, this.gameObject.transform.position.y, this.gameObject.transform.position.z), this.refAgua.transform.rotation) as Agua;
                 
                 novaAgua.transform.parent = GameObject.Find("ObjetosPlataforma").transform;
+                qtdAgua--;
             }
             else {
                   // The upper bound is excluded, so with 6 good foods and a minimum of 0, res is

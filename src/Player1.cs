@@ -163,6 +163,7 @@ public class Player1 : MonoBehaviour
 
         // Metodo para movimentação
         animator.SetFloat("run", Mathf.Abs(Input.GetAxis("Horizontal")));
+        distanciaPercorrida = 0;
         if (Input.GetAxisRaw("Horizontal") > 0)
         {
             isPolichinelo = false;

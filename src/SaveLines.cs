@@ -40,6 +40,6 @@ public class SaveLines : MonoBehaviour {
 		string[] entity = new string[] {id, nome, idade, timestamp, data, hora, nivel, fase, alimento, acerto, tempo_resposta, pontos_mg};
 
 
-		System.IO.File.WriteAllLines(relativeInputFile, entity);    
+		System.IO.File.AppendAllText(relativeInputFile, string.Join(",", entity) + System.Environment.NewLine);    
 	}
 }

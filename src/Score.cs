@@ -125,8 +125,8 @@ public class Score : MonoBehaviour
 		{
 			isChave = true;
 			matriz_inventario.SetValue("Chave", 0);
-			matriz_respostas.SetValue(true, gerenciador.GetIndexNumber());
 		}
+		matriz_respostas.SetValue(true, gerenciador.GetIndexNumber());
 	}
 
 	public void IncErros()

@@ -79,8 +79,9 @@ public class AjudantesTests
 			Com<SaveLines>();
 			Jogar.Faz("wait");
 			string[] linhas = File.ReadAllLines(Path.Combine(dados, "Mg1", "mg1.csv"));
-			Assert.Equal(new[] { "1", "José Bonifácio de Andrade e Silva" }, linhas[..2]);
-			Assert.Equal(12, linhas.Length);
+			Assert.Equal(2, linhas.Length);
+			Assert.Equal(new[] { "1", "José Bonifácio de Andrade e Silva" }, linhas[1].Split(',')[..2]);
+			Assert.Equal(12, linhas[1].Split(',').Length);
 			Jogar.SemErros();
 		}
 		finally

@@ -99,22 +99,34 @@ public class Minigame1Tests
 
 		Jogar.Inicia();
 		Jogar.Faz("scene basico");
+		int linhas = Jogar.Linhas("mg1.csv");
 		string correto = Jogar.Acha<ControleInicio>().resultado[0];
 		Jogar.Faz("send TelaInicio Botao" + correto, "wait");
 		Assert.NotNull(Jogar.Acha<ControleAcerto>());
+		Assert.Equal((linhas + 1, "True"), (Jogar.Linhas("mg1.csv"), Jogar.UltimaLinha("mg1.csv")[6]));
 		Jogar.Faz("key Space", "wait");
 		correto = Jogar.Acha<ControleInicio>().resultado[0];
 		Jogar.Faz("send TelaInicio Botao" + (correto == "A" ? "B" : "A"), "wait");
 		Assert.NotNull(Jogar.Acha<ControleErro>());
+		Assert.Equal((linhas + 2, "False"), (Jogar.Linhas("mg1.csv"), Jogar.UltimaLinha("mg1.csv")[6]));
 		Jogar.Faz("key Space", "wait");
 
-		int linhas = Jogar.Linhas("mg1.csv");
+		linhas = Jogar.Linhas("mg1.csv");
 		Jogar.Faz("wait 29");
 		Assert.NotNull(Jogar.Acha<ControleInicio>());
 		Jogar.Faz("wait 1");
 		Assert.NotNull(Jogar.Acha<ControleErro>());
 		Assert.Equal(linhas + 1, Jogar.Linhas("mg1.csv"));
 		Assert.Equal("False", Jogar.UltimaLinha("mg1.csv")[6]);
+		Assert.True(float.Parse(Jogar.UltimaLinha("mg1.csv")[7]) > 29f);
+
+		// The older question screen labels its buttons with the texts it compares.
+		ControleInicio_25_03_2017 antigo = new GameObject("Antigo").AddComponent<ControleInicio_25_03_2017>();
+		Text[] textos = Enumerable.Range(0, 4).Select(i => new GameObject("Texto" + i).AddComponent<Text>()).ToArray();
+		(antigo.descricao_alimento, antigo.cron, antigo.alternativaA, antigo.alternativaB) = (textos[0], textos[1], textos[2], textos[3]);
+		Jogar.Faz("wait");
+		Assert.Contains(antigo.processamento, new[] { antigo.alternativaA.text, antigo.alternativaB.text });
+		Assert.NotEqual(antigo.alternativaA.text, antigo.alternativaB.text);
 		Jogar.SemErros();
 	}
 
@@ -140,6 +152,14 @@ public class Minigame1Tests
 		Jogar.Faz("wait 1");
 		Assert.NotNull(Jogar.Acha<ControleInicio>());
 		Assert.Equal(2, Jogar.Acha<Gerenciador>().GetIndexNumber());
+
+		// Its button on the last food ends the round as the timer does, and the hit is recorded.
+		Jogar.Acha<Gerenciador>().indice_do_item = 9;
+		Jogar.Responde(true);
+		Jogar.Faz("send TelaCerto Continua", "wait");
+		Assert.True(Jogar.Acha<Score>().matriz_respostas[9]);
+		Assert.Equal("Ops, você não conquistou o item chave", Texto("Info").text);
+		Assert.Equal(21, gameData.instance.geral.pontuacao);
 		Jogar.SemErros();
 	}
 
@@ -161,6 +181,14 @@ public class Minigame1Tests
 		Jogar.Faz("wait 10");
 		Assert.Equal(2, Jogar.Acha<Gerenciador>().GetIndexNumber());
 		Assert.NotNull(Jogar.Acha<ControleInicio>());
+
+		// Its button on the last food saves the round and shows the inventory, as the timer does.
+		Jogar.Acha<Gerenciador>().indice_do_item = 9;
+		Jogar.Responde(false);
+		Jogar.Faz("send TelaErro Continua", "wait");
+		Assert.Equal("Ops, você não conquistou o item chave", Texto("Info").text);
+		Assert.Equal(-13, gameData.instance.geral.pontuacao);
+		Assert.Equal(3, gameData.instance.alimentos.listaAlimentosUltra.Count);
 		Jogar.SemErros();
 	}
 

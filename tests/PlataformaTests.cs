@@ -45,9 +45,9 @@ public class PlataformaTests
 		float kcal = Medidor("Kcal").value, hidra = Medidor("Hidra").value;
 		Jogar.Faz("key P");
 		Assert.True(player.isPolichinelo);
-		// Walking left distanciaPercorrida set, so every frame still drains 0.3 x 0.27.
-		Assert.Equal(kcal - 50.081f, Medidor("Kcal").value, 0.001f);
-		Assert.Equal(hidra - 20.081f, Medidor("Hidra").value, 0.001f);
+		// Standing still, the meters lose only what the jumping jacks cost.
+		Assert.Equal(kcal - 50f, Medidor("Kcal").value, 0.001f);
+		Assert.Equal(hidra - 20f, Medidor("Hidra").value, 0.001f);
 
 		Jogar.Faz("key F2");
 		Assert.True(camera.GetComponent<AudioSource>().mute);

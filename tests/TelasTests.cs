@@ -63,7 +63,9 @@ public class TelasTests
 		Assert.NotNull(Jogar.Objeto("Inicio"));
 		Jogar.Faz("wait 0.2");
 		Assert.Null(Jogar.Objeto("Inicio"));
-		Assert.NotNull(Jogar.Objeto("Erro"));
+		GameObject erro = Jogar.Objeto("Erro");
+		Jogar.Faz("wait 1");
+		Assert.Same(erro, Jogar.Objeto("Erro"));
 
 		Cronometro cronometro = Tela<Cronometro>();
 		cronometro.contador = cronometro.gameObject.AddComponent<Text>();
