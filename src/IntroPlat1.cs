@@ -29,10 +29,10 @@ public class IntroPlat1 : MonoBehaviour {
 	public int ciclo_atual;
 
 	//Score
-	private Score score = default(Score);
+	private Score score;
 
 	//Gerenciador
-	private Gerenciador gerenciador = default(Gerenciador);
+	private Gerenciador gerenciador;
 
 	public Text nivel;
 	public Text total_alimentos;
