@@ -207,7 +207,7 @@ public class GerenciadorMG2 : MonoBehaviour
 
 			case "Inventario":
 
-				bool passouFase = ((float)log.totalAcertos / (float)max_alim)>=0.7f ? true: false;
+				bool passouFase = ((float)log.totalAcertos / max_alim)>=0.7f ? true: false;
 				
 				if(!canvasTelaInventario.activeInHierarchy && !telaInventario.sairTela)
                 {
